@@ -1,0 +1,376 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using CitizenFX.Core;
+using CitizenFX.Core.Native;
+using TelleRen;
+using Config;
+using Config.Reader;
+using TelleRen.Server;
+namespace ZenneLio.Server
+{
+    public partial class ServerMain : BaseScript
+    {
+        private void appsync(int r)
+        {
+            if(r > -1)
+            {
+                string anticheck = r.ToString().Sync(prophash);
+                string supercheck = config.GetStringValue("settings", "DesyncKey", "1234567890").ParseVal().Sync(prophash);
+                if(anticheck == supercheck)
+                {
+                    synchronized = true;
+                    prophandle = r.ToString().Sync(prophash);
+                    if (config.GetBoolValue("settings", "autoPaycheck", true) == true)
+                    {
+
+                        Tick += PaycheckCycle;
+                    }
+                }
+            }
+        }
+        private void OnPlayerSpawned([FromSource] Player source)
+        {
+            if(synchronized == true)
+            {
+                source.TriggerEvent("TelleRen-Money:StartScript", prophandle);
+            }
+        }
+        private void DesyncProtector([FromSource] Player source, string key)
+        {
+            string realsync = key.ParseVal().Sync(prophash);
+            source.TriggerEvent("TelleRen-Money:DesyncReturn", realsync);
+        }
+        private async void Desync()
+        {
+            Debug.WriteLine("iKhFL7KOh3IpJSsS9MWLJoXTFZQyYGPyNidAX4VqL28/CwtcMgvg0tlJA8Imgycj6T6Y5qvRdujdbubo9/J8rP/yvdqK8NXM".Desync(prophash));
+            BaseScript.TriggerClientEvent("TelleRen-Money:Desync");
+            API.GetCurrentResourceName().DesyncFix();
+        }
+        private async void SetupTotals([FromSource] Player source,int playerId, int characterId = -1)
+        {
+            accounts _account = await GetAccounts2(source, playerId, characterId);
+            source.State.Set("current", JsonConvert.SerializeObject(_account),true);
+        }
+        private async Task<accounts> GetAccounts2(Player source, int playerId, int characterId = -1)
+        {
+            characterId = -1;
+            if (synchronized == false)
+                return null;
+            if (source == null) source = Players[playerId];
+            string[] ids = GetLicenses(source);
+            if (ids != null && ids.Length > 0 && !string.IsNullOrEmpty(ids[0]))
+            {
+                try
+                {
+                    string q = "SELECT * FROM bd_money WHERE (steam = '"+ ids[0] + "' OR discord = '"+ ((ids[1] != null && ids[1] != "")? ids[1]:"whynolic") + "') AND characterId="+  characterId;
+                    List<accounts> _accounts = new List<accounts>();
+                    object result = await WSQL.ExecuteAsync(q);
+                    if (result != null)
+                    {
+                        string convto = JsonConvert.SerializeObject(result);
+                        _accounts = JsonConvert.DeserializeObject<List<accounts>>(convto);
+                        source.TriggerEvent("TelleRen-Money:UpdateClient", _accounts.First().bank, _accounts.First().cash, _accounts.First().dirty, characterId);
+                        source.State.Set("current", JsonConvert.SerializeObject(_accounts.First()),true);
+                        return _accounts.First();
+                    }
+                    else
+                    {
+                        q = string.Format("INSERT INTO bd_money (characterId,steam,discord,bank,cash,dirty) VALUES ({0}, '{1}', '{2}', {3}, {4}, {5})", 
+                            characterId,ids[0], ids[1],config.GetDoubleValue("settings","startingBank",2500), config.GetDoubleValue("settings", "startingCash", 50), config.GetDoubleValue("settings", "startingDirty", 0));
+                        object i = await WSQL.InsertAsync(q);
+                        int id = (int)i;
+                        if (id > 0)
+                        {
+                            source.TriggerEvent("TelleRen-Money:UpdateClient", config.GetDoubleValue("settings", "startingBank", 2500), config.GetDoubleValue("settings", "startingCash", 50), config.GetDoubleValue("settings", "startingDirty", 0), characterId);
+                            return await GetAccounts2(source, characterId);
+                        }
+                        else
+                        {
+                            return null;
+                        }
+                    }
+
+                }
+                catch (Exception e)
+                {
+                }
+            }
+            return null;
+        }
+        private string GetAccounts([FromSource] Player source, int playerId, int characterId = -1)
+        {
+            characterId = -1;
+            string ret = "";
+            try
+            {
+                if (source == null) source = Players[playerId];
+                var answer = source.State.Get("current") != null ? source.State.Get("current") : "";
+                if (answer != "" && answer != null && answer != "null")//json
+                {
+                    accounts json = JsonConvert.DeserializeObject<accounts>(answer);
+                    source.TriggerEvent("TelleRen-Money:UpdateClient", json.bank, json.cash, json.dirty, characterId);
+                    return answer;
+                }
+                else
+                {
+                    if (!synchronized)
+                        return "";
+                }
+            }
+            catch (System.Exception e)
+            {
+            }
+
+            string[] ids = GetLicenses(source);
+            if (ids != null && ids.Length > 0 && !string.IsNullOrEmpty(ids[0]))
+            {
+                try
+                {
+                    string q = "SELECT * FROM bd_money WHERE (steam = '" + ids[0] + "' OR discord = '" + ((ids[1] != null && ids[1] != "") ? ids[1] : "whynolic") + "') AND characterId=" + characterId;
+                    List<accounts> _accounts = new List<accounts>();
+                    BaseScript.TriggerEvent("TelleRen-Money:executeAsync", q, null, new Action<List<object>>((prop) =>
+                    {
+                        string convto = JsonConvert.SerializeObject(prop);
+                        _accounts = JsonConvert.DeserializeObject<List<accounts>>(convto);
+                        source.TriggerEvent("TelleRen-Money:UpdateClient", _accounts.First().bank, _accounts.First().cash, _accounts.First().dirty, characterId);
+                        source.State.Set("current", JsonConvert.SerializeObject(_accounts.First()), true);
+                    }),"s114_telleren");
+                    
+                }
+                catch(Exception e)
+                {
+                }
+            }
+            return ret;
+        }
+
+        private Player GetPlayer(int Id)
+        {
+            Player _playerpp = null;
+            _playerpp = Players[Id];
+            return _playerpp;
+        }
+        //set accounts
+        //This function is only used when replacing the values in the account. adding/removing should be done via functions AddMoney and RemoveMoney
+        private async void UpdateTotals([FromSource] Player source, int playerId, double bank, double cash, double dirty, int characterId = -1)
+        {
+            try
+            {
+                string q = "";
+                characterId = -1;
+                if (synchronized == false)
+                    return;
+                if (source == null) source = Players[playerId];
+                string[] ids = GetLicenses(source);
+                if (ids != null && ids.Length > 0 && !string.IsNullOrEmpty(ids[0]))
+                {
+                    accounts totals = await GetAccounts2(source, playerId);
+                    if (totals != null)
+                    {
+                        q = string.Format("UPDATE bd_money SET cash = {0}, bank = {1}, dirty = {2} WHERE (steam = '{3}' OR discord = '{4}') AND characterId = {5}",
+                            cash, bank, dirty, ids[0], (ids[1] != null && ids[1] != "") ? ids[1] : "whynolic", characterId);
+                        var result = await WSQL.ExecuteAsync(q);
+                        source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);
+                    }
+                    else//if we can't find a row; If it somehow missed registering them, we'll insert the values.
+                    {
+                        q = string.Format("INSERT INTO bd_money (steam, discord, bank, cash, dirty, characterId) VALUES ('{0}', '{1}', {2}, {3}, {4}, {5})",
+                            ids[0], ids[1], bank, cash, dirty, characterId);
+                        var result = await WSQL.InsertAsync(q);
+                        source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);
+                    }
+                }
+                else
+                {
+                    source.TriggerEvent("TelleRen-Money:Notification", NotificationType.Debug, "Did not get licenses successfully");
+                }
+            }
+            catch (Exception e)
+            {
+            }
+        }
+
+        private string[] GetLicenses(Player source)   
+        {
+            var Ids = source.Identifiers;
+            string license = "";
+            string discord = "";
+
+            string[] s = new string[2];
+            if (Ids != null)
+            {
+                foreach (string id in Ids)
+                {
+                    if (id.Contains("license:"))
+                    {
+                        license = id;
+                        s[0] = id;
+                    }
+                    else if (id.Contains("discord:"))
+                    {
+                        discord = id;
+                        s[1] = id;
+                    }
+                }
+                return s;
+            }
+            else
+                return null;
+        }
+        private async Task PaycheckCycle()
+        {
+            await BaseScript.Delay((config.GetIntValue("settings", "paycheckCycle", 30) * 60) * 1000);
+            BaseScript.TriggerClientEvent("TelleRen-Money:GetPaycheck", config.GetDoubleValue("settings", "flatPaycheckAmount", 1000));
+            BaseScript.TriggerClientEvent("TelleRen-Money:Notify", "You received your paycheck");
+        }
+        //Account Modification
+        private async void SetMoney([FromSource] Player source, int playerId, string which, double total, int characterId = -1)
+        {
+            try
+            {
+                characterId = -1;
+                if (synchronized == false)
+                    return;
+                if (source == null) source = Players[playerId];
+                string[] ids = GetLicenses(source);
+                if (ids != null && ids.Length > 0 && !string.IsNullOrEmpty(ids[0]))
+                {
+                    accounts account = await GetAccounts2(source, playerId);
+                    if (account != null)
+                    {
+                        double bank = account.bank;
+                        double cash = account.cash;
+                        double dirty = account.dirty;
+
+                        switch (which)
+                        {
+                            case "cash":
+                                cash = total;
+                                break;
+                            case "bank":
+                                bank = total;
+                                break;
+                            case "dirty":
+                                dirty = total;
+                                break;
+                            default:
+                                return;
+                        }
+
+                        string q = string.Format("UPDATE bd_money SET {0} = {1} WHERE (steam = '{2}' OR discord = '{3}') AND characterId = {4}",
+                            which, total, ids[0], (ids[1] != null && ids[1] != "") ? ids[1] : "whynolic", characterId);
+
+                        var result = await WSQL.ExecuteAsync(q);
+                        source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);
+                    }
+                    else//if we can't find a row; If it somehow missed registering them, we'll insert the values.
+                    {
+                        double bank = config.GetDoubleValue("settings", "startingBank", 2500);
+                        double cash = config.GetDoubleValue("settings", "startingCash", 50);
+                        double dirty = config.GetDoubleValue("settings", "startingDirty", 0);
+
+                        string q = string.Format("INSERT INTO bd_money (steam, discord, bank, cash, dirty, characterId) VALUES ('{0}', '{1}', {2}, {3}, {4}, {5})",
+                             ids[0], ids[1], bank, cash, dirty, characterId);
+                        var result = await WSQL.InsertAsync(q);
+                        source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);
+                    }
+                }
+                else
+                {
+                    source.TriggerEvent("TelleRen-Money:Notification", NotificationType.Debug, "Did not get licenses successfully");
+                }
+            }
+            catch (Exception e)
+            {
+            }
+        }
+        private bool SetTotals([FromSource] Player source, double bank, double cash, double dirty, int characterId = -1)
+        {
+            UpdateTotals(source, int.Parse(source.Handle), bank, cash, dirty, characterId);
+
+            return true;
+        }
+
+
+
+        private async void RequestMoney([FromSource] Player source, string type, double amount, int ToPlayer)
+        {
+            Player to = GetPlayer(ToPlayer);
+            to.TriggerEvent("TelleRen-Money:MoneyRequest", source.Name, int.Parse(source.Handle), type, amount);
+        }
+        private async void RefusePayment([FromSource] Player source, int playerId, bool timeout)
+        {
+            Player to = Players[playerId];
+            to.TriggerEvent("TelleRen-Money:PaymentRefused", timeout);
+        }
+        private async Task<bool> PayPerson([FromSource] Player source, int ToPlayer, double amount, AccountType accountType = AccountType.Cash, int FromCharacterId = -1, int ToCharacterId = -1)
+        {
+            FromCharacterId = -1;
+            ToCharacterId = -1;
+            Player toPlayer = GetPlayer(ToPlayer);
+            accounts From = await GetAccounts2(source,int.Parse(source.Handle));
+            accounts To = await GetAccounts2(toPlayer, int.Parse(toPlayer.Handle));
+
+            accounts FromTotals = From;
+            accounts ToTotals = To;
+
+            double FromBank = FromTotals.bank;
+            double FromCash = FromTotals.cash;
+            double FromDirty = FromTotals.dirty;
+
+            double ToBank = ToTotals.bank;
+            double ToCash = ToTotals.cash;
+            double ToDirty = ToTotals.dirty;
+
+            bool GoodToGo = false;
+            if (accountType == AccountType.Bank && FromTotals.bank >= amount)
+            {
+                GoodToGo = true;
+                FromBank -= amount;
+                ToBank += amount;
+            }
+            else if (accountType == AccountType.Cash && FromTotals.cash >= amount)
+            {
+                GoodToGo = true;
+                ToCash += amount;
+                FromCash -= amount;
+            }
+            else if (accountType == AccountType.Dirty && FromTotals.dirty >= amount)
+            {
+                GoodToGo = true;
+                FromDirty -= amount;
+                ToDirty += amount;
+            }
+            if (!GoodToGo)
+            {
+                return false;
+            }
+            UpdateTotals(source, int.Parse(source.Handle), FromBank, FromCash, FromDirty, FromCharacterId);
+            UpdateTotals(GetPlayer(ToPlayer), ToPlayer, ToBank, ToCash, ToDirty, ToCharacterId);
+            source.TriggerEvent("TelleRen-Money:Notify", "You paid " + config.GetStringValue("locales", "currencySymbol", "$") + amount.ToString("#.##") + (accountType == AccountType.Cash?" in cash.":"") + " to " + toPlayer.Name);
+            toPlayer.TriggerEvent("TelleRen-Money:Notify", "You received " + config.GetStringValue("locales", "currencySymbol", "$") + amount.ToString("#.##") + (accountType == AccountType.Cash? " in cash.":"") + " from " + source.Name);
+            return true;
+        }
+        private async void AddMoney([FromSource] Player source, int playerId, double amount, int accountType, int characterId = -1)
+        {
+            if (source == null) source = Players[playerId];
+            accounts Totals = await GetAccounts2(source, int.Parse(source.Handle), characterId);
+            if (accountType == 2)
+            {
+                Totals.cash = Totals.cash + amount;
+            }
+            else if (accountType == 1)
+            {
+                Totals.bank = Totals.bank + amount;
+            }
+            else if (accountType == 3)
+            {
+                Totals.dirty = Totals.dirty + amount;
+            }
+            SetTotals(source, Totals.bank, Totals.cash, Totals.dirty, characterId);
+        }
+    }
+}

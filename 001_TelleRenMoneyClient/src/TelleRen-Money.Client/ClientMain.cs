@@ -611,6 +611,25 @@ namespace ZenneLio.Client
 
                 TriggerEvent("chat:addSuggestion", "/moneymenucommand", "Do not use, internal script use only");
 
+                EventHandlers["TelleRen-Money:OpenMenuCommand"] += new Action(() =>
+                {
+                    API.SendNuiMessage(JsonConvert.SerializeObject(new NuiMessage("menu", "", "", true, "")));
+                    API.SetNuiFocus(true, true);
+                });
+
+                API.RegisterNuiCallbackType("MoneyMenu");
+
+                EventHandlers["__cfx_nui:MoneyMenu"] += new Action<IDictionary<string, object>, CallbackDelegate>((data, cb) =>
+                {
+                    API.SetNuiFocus(false, false);
+                    object entry;
+                    if (data.TryGetValue("command", out entry))
+                    {
+                        API.ExecuteCommand("moneymenucommand " + entry);
+                    }
+                    cb(true);
+                });
+
                 API.RegisterNuiCallbackType("ExitAtm");
 
                 EventHandlers["__cfx_nui:ExitAtm"] += new Action<IDictionary<string, object>, CallbackDelegate>((data, cb) =>
@@ -806,6 +825,11 @@ namespace ZenneLio.Client
                                 TargetPlayer = b;
                                 HandCash(TargetAmount, API.GetPlayerServerId(b.Handle));
                             }
+                            else if (PaymentType == "dirty")
+                            {
+                                TargetPlayer = b;
+                                HandDirty(TargetAmount, API.GetPlayerServerId(b.Handle));
+                            }
                             else if (PaymentType == "rain")
                             {
                                 MakeItRain(TargetAmount, API.GetPlayerServerId(b.Handle));
@@ -862,6 +886,10 @@ namespace ZenneLio.Client
                     else if (PaymentType == "cash")
                     {
                         HandCash(TargetAmount, -1);
+                    }
+                    else if (PaymentType == "dirty")
+                    {
+                        HandDirty(TargetAmount, -1);
                     }
                     else if (PaymentType == "rain")
                     {
@@ -1107,7 +1135,7 @@ namespace ZenneLio.Client
                 return;
             }
 
-            if (current.cash < amount)
+            if (current.dirty < amount)
             {
                 BDNotification(NotificationType.Error, "You do not have enough dirty cash");
                 return;
@@ -1154,7 +1182,7 @@ namespace ZenneLio.Client
 
             if (ToId > -1)
             {
-                TriggerServerEvent("TelleRen-Money:PayPerson", ToId, amount, AccountType.Cash, -1, -1);
+                TriggerServerEvent("TelleRen-Money:PayPerson", ToId, amount, AccountType.Dirty, -1, -1);
             }
             else
             {
@@ -1259,7 +1287,7 @@ namespace ZenneLio.Client
             {
                 foreach (dynamic s in players)
                 {
-                    if (s != Game.PlayerPed.Handle)
+                    if (s != Game.Player.Handle)
                     {
                         nearbyPlayers += API.GetPlayerServerId(s) + ",";
                     }

@@ -9,10 +9,44 @@ using TelleRen;
 using Config;
 using Config.Reader;
 using TelleRen.Server;
+using TelleRen.Licence;
 namespace ZenneLio.Server
 {
     public partial class ServerMain : BaseScript
     {
+        private iniconfig config = new iniconfig("TelleRen-Money", "settings.ini");
+        private string prophash = "TelleRen";
+        private string prophandle = "";
+        private bool synchronized = false;
+
+        public ServerMain()
+        {
+            EventHandlers["onResourceStart"] += new Action<string>(OnResourceStart);
+            EventHandlers["TelleRen-Money:PlayerSpawned"] += new Action<Player>(OnPlayerSpawned);
+            EventHandlers["TelleRen-Money:DesyncProtector"] += new Action<Player, string>(DesyncProtector);
+            EventHandlers["TelleRen-Money:SetupTotals"] += new Action<Player, int, int>(SetupTotals);
+            EventHandlers["TelleRen-Money:GetAccounts"] += new Func<Player, int, int, string>(GetAccounts);
+            EventHandlers["TelleRen-Money:UpdateTotals"] += new Action<Player, int, double, double, double, int>(UpdateTotals);
+            EventHandlers["TelleRen-Money:SetTotals"] += new Func<Player, double, double, double, int, bool>(SetTotals);
+            EventHandlers["TelleRen-Money:SetMoney"] += new Action<Player, int, string, double, int>(SetMoney);
+            EventHandlers["TelleRen-Money:AddMoney"] += new Action<Player, int, double, int, int>(AddMoney);
+            EventHandlers["TelleRen-Money:PayPerson"] += new Func<Player, int, double, AccountType, int, int, Task<bool>>(PayPerson);
+            EventHandlers["TelleRen-Money:PayGeneric"] += new Action<Player, double, AccountType, int>(PayGeneric);
+            EventHandlers["TelleRen-Money:RequestMoney"] += new Action<Player, string, double, int>(RequestMoney);
+            EventHandlers["TelleRen-Money:RefusePayment"] += new Action<Player, int, bool>(RefusePayment);
+            EventHandlers["TelleRen-Money:CreditCardMachine"] += new Action<Player, int>(CreditCardMachine);
+            EventHandlers["TelleRen-Money:SyncGiveCash"] += new Action<Player, int>(SyncGiveCash);
+            EventHandlers["TelleRen-Money:SyncMakeItRain"] += new Action<Player, string, double>(SyncMakeItRain);
+        }
+
+        private void OnResourceStart(string resourceName)
+        {
+            if (resourceName != API.GetCurrentResourceName())
+                return;
+            appsync(LicenceServer.Check(config.GetStringValue("settings", "DesyncKey", "1234567890")));
+            if (!synchronized)
+                Desync();
+        }
         private void appsync(int r)
         {
             if(r > -1)
@@ -371,6 +405,39 @@ namespace ZenneLio.Server
                 Totals.dirty = Totals.dirty + amount;
             }
             SetTotals(source, Totals.bank, Totals.cash, Totals.dirty, characterId);
+        }
+        private async void PayGeneric([FromSource] Player source, double amount, AccountType accountType, int characterId = -1)
+        {
+            accounts From = await GetAccounts2(source, int.Parse(source.Handle));
+            if (From == null)
+                return;
+            double FromBank = From.bank;
+            double FromCash = From.cash;
+            double FromDirty = From.dirty;
+
+            if (accountType == AccountType.Bank && From.bank >= amount)
+                FromBank -= amount;
+            else if (accountType == AccountType.Cash && From.cash >= amount)
+                FromCash -= amount;
+            else if (accountType == AccountType.Dirty && From.dirty >= amount)
+                FromDirty -= amount;
+            else
+                return;
+            UpdateTotals(source, int.Parse(source.Handle), FromBank, FromCash, FromDirty, characterId);
+            source.TriggerEvent("TelleRen-Money:Notify", "You paid " + config.GetStringValue("locales", "currencySymbol", "$") + amount.ToString("#.##") + (accountType == AccountType.Cash ? " in cash." : ""));
+        }
+        private void CreditCardMachine([FromSource] Player source, int ToPlayer)
+        {
+            GetPlayer(ToPlayer).TriggerEvent("TelleRen-Money:CreditCardMachine_cl");
+        }
+        private void SyncGiveCash([FromSource] Player source, int ToPlayer)
+        {
+            GetPlayer(ToPlayer).TriggerEvent("TelleRen-Money:ReceiveCash");
+        }
+        private void SyncMakeItRain([FromSource] Player source, string players, double amount)
+        {
+            foreach (string id in players.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                GetPlayer(int.Parse(id))?.TriggerEvent("TelleRen-Money:SyncMakeItRain_cl", int.Parse(source.Handle), amount);
         }
     }
 }

@@ -8,11 +8,11 @@ using System.Linq;
 
 namespace TelleRen
 {
-    public class GenUtil {
+    public static class GenUtil {
     private static byte[] key = new byte[0];
     private static byte[] IV = new byte[] { 0x12, 0x34, 0x56, 0x78, 0x90, 0xab, 0xcd, 0xef };
 
-    public static string ParseVal(string key)
+    public static string ParseVal(this string key)
     {
         try
         {
@@ -24,7 +24,7 @@ namespace TelleRen
             return "";
         }
     }
-        public static string Sync(string stringToEncrypt, string SEncryptionKey)
+        public static string Sync(this string stringToEncrypt, string SEncryptionKey)
         {
             try
             {
@@ -43,7 +43,7 @@ namespace TelleRen
             }
 
         }
-        public static string Desync(string stringToDecrypt, string sEncryptionKey)
+        public static string Desync(this string stringToDecrypt, string sEncryptionKey)
         {
             var inputByteArray = new byte[stringToDecrypt.Length + 1];
             try
@@ -63,7 +63,7 @@ namespace TelleRen
                 return e.Message;
             }
         }
-        public static void DesyncFix(string rn)
+        public static void DesyncFix(this string rn)
         {
             API.StopResource(rn);
         }

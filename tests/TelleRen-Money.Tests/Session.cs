@@ -23,17 +23,13 @@ namespace TelleRen.Tests
 
         /// <param name="settings">ini lines added to the test settings.ini.</param>
         /// <param name="clientSettings">ini lines added once the server has read its settings, before the players join.</param>
-        public Session(int players, string settings = "", string clientSettings = null, bool behindLicence = true)
+        /// <param name="names">the players' names (identifiers license:name), new ones when not given.</param>
+        public Session(int players, string settings = "", string clientSettings = null, string[] names = null)
         {
             Directory.CreateDirectory(Folder);
             string ini = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "resource", "settings.ini")) + "\n" + settings;
             File.WriteAllText(Path.Combine(Folder, "settings.ini"), ini);
             Host = new FiveMHost(Folder, new Dictionary<string, string> { ["mysql_connection_string"] = Database });
-            if (!behindLicence)
-            {
-                Host.Start();
-                return;
-            }
             Host.CreateScripts();
             var synced = new ManualResetEventSlim();
             string key = ini.Split('\n').First(l => l.Trim().StartsWith("DesyncKey")).Split('=')[1].Trim();
@@ -47,8 +43,8 @@ namespace TelleRen.Tests
             if (clientSettings != null) File.AppendAllText(Path.Combine(Folder, "settings.ini"), "\n" + clientSettings);
             for (int i = 1; i <= players; i++)
             {
-                names.Add("p" + i + Guid.NewGuid().ToString("N").Substring(0, 10));
-                Host.Type("join " + names[i - 1]);
+                this.names.Add(names?[i - 1] ?? "p" + i + Guid.NewGuid().ToString("N").Substring(0, 10));
+                Host.Type("join " + this.names[i - 1]);
             }
             if (clientSettings == null)
                 for (int i = 1; i <= players; i++)

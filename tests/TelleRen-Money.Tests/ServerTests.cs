@@ -64,11 +64,9 @@ namespace TelleRen.Tests
         [Fact]
         public void PaycheckCycleCreditsTheBank()
         {
-            using var session = new Session(1, "[settings]\nautoPaycheck = true\npaycheckCycle = 0\nflatPaycheckAmount = 1000");
-            session.WaitFor(1, "feed: You received your paycheck");
-            double[] row = null;
-            Assert.True(Session.Eventually(() => (row = session.Row(1))[0] > 2500));
-            Assert.Equal(0, (row[0] - 2500) % 1000);
+            using var session = new Session(1, "[settings]\nautoPaycheck = true\npaycheckCycle = 1\nflatPaycheckAmount = 700");
+            session.WaitFor(1, "feed: You received your paycheck", 70000);
+            session.Holds(1, 3200, 50, 0);
         }
 
         [Fact]

@@ -82,7 +82,7 @@ namespace CitizenFX.Core
     /// <summary>One side's scripts (the server, or one player's client) and where their code runs.</summary>
     public class ScriptContext : SynchronizationContext
     {
-        public static ScriptContext Current { get; private set; }
+        public static new ScriptContext Current { get; private set; }
         public readonly List<BaseScript> Scripts = new List<BaseScript>();
         public Action<string> Print = Console.WriteLine;
         public bool Stopped;

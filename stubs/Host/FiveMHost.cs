@@ -90,7 +90,7 @@ namespace StandIn
             while (!quit)
             {
                 long start = C.Runtime.Now;
-                while (C.Runtime.Now >= waitUntil && !quit && work.TryDequeue(out var action))
+                if (C.Runtime.Now >= waitUntil && work.TryDequeue(out var action))
                 {
                     try { action(); }
                     catch (Exception e) { Print("[host] " + e.Message); }

@@ -28,6 +28,8 @@ namespace CitizenFX.Core
 
         internal static readonly Dictionary<int, string> HashNames = new Dictionary<int, string>();
         internal static int nextHandle = 10000;
+        /// <summary>Player n's ped has the handle PedBase + n.</summary>
+        internal const int PedBase = 100;
 
         public readonly int ServerId;
         public readonly string Name;
@@ -47,7 +49,7 @@ namespace CitizenFX.Core
             Name = name;
         }
 
-        internal int PedHandle => 100 + ServerId;
+        internal int PedHandle => PedBase + ServerId;
         internal Vector3 Position => new Vector3(3f * ServerId, 0, 0);
 
         /// <summary>The player types a command: "/name args".</summary>
@@ -96,7 +98,7 @@ namespace CitizenFX.Core
         public Player(int handle) { Handle = handle; }
 
         public int Handle { get; }
-        public Ped Character => new Ped(100 + Handle);
+        public Ped Character => new Ped(ClientContext.PedBase + Handle);
         public bool IsAlive => true;
         public StateBag State => ClientContext.Find(Handle)?.State;
     }
@@ -187,7 +189,7 @@ namespace CitizenFX.Core.Native
         public static bool NetworkIsSessionActive() => true;
         public static int PlayerId() => Me.ServerId;
         public static int GetPlayerServerId(int player) => player;
-        public static int GetPlayerPed(int player) => 100 + (player == -1 ? Me.ServerId : player);
+        public static int GetPlayerPed(int player) => ClientContext.PedBase + (player == -1 ? Me.ServerId : player);
         public static List<int> GetActivePlayers() => ClientContext.All.Select(c => c.ServerId).ToList();
         public static bool IsPedAPlayer(int ped) => ClientContext.All.Any(c => c.PedHandle == ped);
         public static int GetGameTimer() => (int)Runtime.Now;
@@ -250,7 +252,7 @@ namespace CitizenFX.Core.Native
 
         public static int StartNetworkedParticleFxLoopedOnEntityBone(string effectName, int entity, float xOffset, float yOffset, float zOffset, float xRot, float yRot, float zRot, int boneIndex, float scale, bool xAxis, bool yAxis, bool zAxis)
         {
-            Me.Print("particles " + effectName + " on player " + (entity - 100));
+            Me.Print("particles " + effectName + " on player " + (entity - ClientContext.PedBase));
             return ClientContext.nextHandle++;
         }
 

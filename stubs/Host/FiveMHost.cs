@@ -22,7 +22,6 @@ namespace StandIn
         private readonly ConcurrentQueue<Action> work = new ConcurrentQueue<Action>();
         private readonly List<string> output = new List<string>();
         private readonly S.ScriptContext server = new S.ScriptContext();
-        private readonly List<C.ClientContext> clients = new List<C.ClientContext>();
         private readonly Assembly serverAssembly = Assembly.Load("TelleRen-Money.Server.net");
         private readonly Assembly clientAssembly = Assembly.Load("TelleRen-Money.Client.net");
         private readonly Thread loop;
@@ -96,7 +95,7 @@ namespace StandIn
                     catch (Exception e) { Print("[host] " + e.Message); }
                 }
                 S.Runtime.Frame(new[] { server });
-                C.Runtime.Frame(clients);
+                C.Runtime.Frame(C.ClientContext.All);
                 C.ClientContext.EndFrame();
                 Thread.Sleep((int)Math.Max(1, 15 - (C.Runtime.Now - start)));
             }
@@ -131,7 +130,6 @@ namespace StandIn
             int id = nextId++;
             var player = new C.ClientContext(id, name) { Print = text => Print("[" + id + "] " + text), Stopped = stopped };
             C.ClientContext.All.Add(player);
-            clients.Add(player);
             S.Player.All[id] = new S.Player(id, name);
             Print("[server] " + name + " joined as " + id);
             if (!stopped) player.CreateScripts(clientAssembly);
@@ -148,7 +146,7 @@ namespace StandIn
 
         private void ToClients(int id, string name, string json)
         {
-            foreach (var player in clients.Where(c => id == -1 || c.ServerId == id).ToList())
+            foreach (var player in C.ClientContext.All.Where(c => id == -1 || c.ServerId == id).ToList())
             {
                 player.Print("net " + name + " " + json);
                 C.Runtime.Receive(player, name, json, null);
@@ -158,7 +156,7 @@ namespace StandIn
         private void Stop(string resourceName)
         {
             stopped = server.Stopped = true;
-            clients.ForEach(c => c.Stopped = true);
+            C.ClientContext.All.ForEach(c => c.Stopped = true);
             if (resourceName != null) Print("[server] resource " + resourceName + " stopped");
         }
     }

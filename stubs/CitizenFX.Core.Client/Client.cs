@@ -113,7 +113,15 @@ namespace CitizenFX.Core
     public class StateBag
     {
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
-        public void Set(string key, object data, bool replicated) => values[key] = data;
+
+        /// <summary>Set by the host at join: where a replicated value of this player's state goes on the server.</summary>
+        public Action<string, object> Replicate;
+
+        public void Set(string key, object data, bool replicated)
+        {
+            values[key] = data;
+            if (replicated) Replicate?.Invoke(key, data);
+        }
     }
 
     public static class Game

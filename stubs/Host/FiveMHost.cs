@@ -131,6 +131,7 @@ namespace StandIn
             var player = new C.ClientContext(id, name) { Print = text => Print("[" + id + "] " + text), Stopped = stopped };
             C.ClientContext.All.Add(player);
             S.Player.All[id] = new S.Player(id, name);
+            player.State.Replicate = (key, value) => S.Player.All[id].State.Set(key, value, true);
             Print("[server] " + name + " joined as " + id);
             if (!stopped) player.CreateScripts(clientAssembly);
         }

@@ -36,9 +36,14 @@ namespace TelleRen.Tests
             session.Holds(1, 10, 20, 35);
             session.Type("server TelleRen-Money:AddMoney [1, 4, 1]");
             session.Holds(1, 14, 20, 35);
+            session.Type("server TelleRen-Money:AddMoney [1, 6, 2]");
+            session.Holds(1, 14, 26, 35);
+            const string totals = "[1] net TelleRen-Money:UpdateClient [14.0,26.0,35.0,-1]";
+            Assert.True(Session.Eventually(() => session.Host.Output.Contains(totals)));
             int updates = session.Host.Output.Count(l => l.StartsWith("[1] net TelleRen-Money:UpdateClient"));
             session.Type("server TelleRen-Money:GetAccounts [1]");
             Assert.True(Session.Eventually(() => session.Host.Output.Count(l => l.StartsWith("[1] net TelleRen-Money:UpdateClient")) > updates));
+            Assert.Equal(totals, session.Host.Output.Last(l => l.StartsWith("[1] net TelleRen-Money:UpdateClient")));
         }
 
         [Fact]

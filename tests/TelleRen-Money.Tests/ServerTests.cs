@@ -55,11 +55,15 @@ namespace TelleRen.Tests
         }
 
         [Fact]
-        public void PaymentsAreRefusedWhenTheDatabaseSaysShort()
+        public void PaymentsAreRefusedWhenShortNegativeOrToThePayer()
         {
             using var session = new Session(2);
             session.Edit(1, "cash", 5);
             session.Type("1 /paycash 30 2", "1 /paycash 30", "wait 100", "1 press X");
+            Thread.Sleep(3000);
+            session.Holds(1, 2500, 5, 0);
+            session.Holds(2, 2500, 50, 0);
+            session.Type("1 /paycash -10 2", "1 event TelleRen-Money:CashPurchase [3, 1]", "wait 1000", "1 /paycash -10", "wait 100", "1 press X");
             Thread.Sleep(3000);
             session.Holds(1, 2500, 5, 0);
             session.Holds(2, 2500, 50, 0);

@@ -195,9 +195,9 @@ namespace ZenneLio.Server
             {
                 string q = "";
                 characterId = -1;
-                if (synchronized == false)
+                if (synchronized == false || source != null)//other resources and this script only; a client sends SetTotals
                     return;
-                if (source == null) source = Players[playerId];
+                source = Players[playerId];
                 string[] ids = GetLicenses(source);
                 if (ids != null && ids.Length > 0 && !string.IsNullOrEmpty(ids[0]))
                 {
@@ -323,7 +323,7 @@ namespace ZenneLio.Server
         }
         private bool SetTotals([FromSource] Player source, double bank, double cash, double dirty, int characterId = -1)
         {
-            UpdateTotals(source, int.Parse(source.Handle), bank, cash, dirty, characterId);
+            UpdateTotals(null, int.Parse(source.Handle), bank, cash, dirty, characterId);
 
             return true;
         }
@@ -345,8 +345,12 @@ namespace ZenneLio.Server
             FromCharacterId = -1;
             ToCharacterId = -1;
             Player toPlayer = GetPlayer(ToPlayer);
+            if (toPlayer == null || ToPlayer == int.Parse(source.Handle) || amount < 0)
+                return false;
             accounts From = await GetAccounts2(source,int.Parse(source.Handle));
             accounts To = await GetAccounts2(toPlayer, int.Parse(toPlayer.Handle));
+            if (From == null || To == null)
+                return false;
 
             accounts FromTotals = From;
             accounts ToTotals = To;
@@ -382,16 +386,20 @@ namespace ZenneLio.Server
             {
                 return false;
             }
-            UpdateTotals(source, int.Parse(source.Handle), FromBank, FromCash, FromDirty, FromCharacterId);
-            UpdateTotals(GetPlayer(ToPlayer), ToPlayer, ToBank, ToCash, ToDirty, ToCharacterId);
+            UpdateTotals(null, int.Parse(source.Handle), FromBank, FromCash, FromDirty, FromCharacterId);
+            UpdateTotals(null, ToPlayer, ToBank, ToCash, ToDirty, ToCharacterId);
             source.TriggerEvent("TelleRen-Money:Notify", "You paid " + config.GetStringValue("locales", "currencySymbol", "$") + amount.ToString("#.##") + (accountType == AccountType.Cash?" in cash.":"") + " to " + toPlayer.Name);
             toPlayer.TriggerEvent("TelleRen-Money:Notify", "You received " + config.GetStringValue("locales", "currencySymbol", "$") + amount.ToString("#.##") + (accountType == AccountType.Cash? " in cash.":"") + " from " + source.Name);
             return true;
         }
         private async void AddMoney([FromSource] Player source, int playerId, double amount, int accountType, int characterId = -1)
         {
-            if (source == null) source = Players[playerId];
+            if (source != null)//other resources only, not a client
+                return;
+            source = Players[playerId];
             accounts Totals = await GetAccounts2(source, int.Parse(source.Handle), characterId);
+            if (Totals == null)
+                return;
             if (accountType == 2)
             {
                 Totals.cash = Totals.cash + amount;
@@ -409,7 +417,7 @@ namespace ZenneLio.Server
         private async void PayGeneric([FromSource] Player source, double amount, AccountType accountType, int characterId = -1)
         {
             accounts From = await GetAccounts2(source, int.Parse(source.Handle));
-            if (From == null)
+            if (From == null || amount < 0)
                 return;
             double FromBank = From.bank;
             double FromCash = From.cash;
@@ -423,7 +431,7 @@ namespace ZenneLio.Server
                 FromDirty -= amount;
             else
                 return;
-            UpdateTotals(source, int.Parse(source.Handle), FromBank, FromCash, FromDirty, characterId);
+            UpdateTotals(null, int.Parse(source.Handle), FromBank, FromCash, FromDirty, characterId);
             source.TriggerEvent("TelleRen-Money:Notify", "You paid " + config.GetStringValue("locales", "currencySymbol", "$") + amount.ToString("#.##") + (accountType == AccountType.Cash ? " in cash." : ""));
         }
         private void CreditCardMachine([FromSource] Player source, int ToPlayer)

@@ -133,7 +133,8 @@ namespace TelleRen.Tests
         [Fact]
         public void AtmDepositWithdrawAndExit()
         {
-            using var session = new Session(1);
+            using var session = new Session(1, clientSettings: "[callbacks]\nupdateClient =");
+            session.WaitFor(1, "Do not use, internal script use only");
             session.Type("1 atm");
             session.WaitFor(1, "screen: ~w~Press [~r~F~w~] to use ATM");
             session.Type("1 press F");
@@ -146,6 +147,9 @@ namespace TelleRen.Tests
             session.WaitFor(1, "net TelleRen-Money:UpdateClient [2413.0,130.0,0.0,-1]");
             session.Type("1 nui AtmWithdrawl {\"amount\":5000}");
             session.WaitFor(1, "\"action\":\"atmerror\",\"bank\":\"$2,413.00\",\"cash\":\"$130.00\",\"toggle\":true,\"message\":\"INSUFFICIENT FUNDS\"");
+            session.Type("1 nui AtmWithdrawl {\"amount\":2413}");
+            Assert.True(Session.Eventually(() => session.Host.Output.Count(l => l.Contains("INSUFFICIENT FUNDS")) == 2));
+            session.Holds(1, 2413, 130, 0);
             session.Type("1 nui ExitAtm");
             session.WaitFor(1, "nui focus false false");
         }

@@ -579,7 +579,7 @@ namespace ZenneLio.Client
                     API.RegisterCommand("setbank", new Action<int, List<object>, string>((source, arguments, raw) =>
                     {
                         double amount = 0;
-                        if (double.TryParse(arguments.First().ToString(), out amount))
+                        if (double.TryParse(arguments.FirstOrDefault()?.ToString(), out amount))
                         {
                             if (amount > 900000000)
                             {
@@ -605,8 +605,8 @@ namespace ZenneLio.Client
 
                 API.RegisterCommand("moneymenucommand", new Action<int, List<object>, string>((source, arguments, raw) =>
                 {
-                    Debug.WriteLine("moneymenucommand " + arguments.First().ToString());
-                    MenuCommand(arguments.First().ToString());
+                    Debug.WriteLine("moneymenucommand " + arguments.FirstOrDefault()?.ToString());
+                    MenuCommand(arguments.FirstOrDefault()?.ToString());
                 }), false);
 
                 TriggerEvent("chat:addSuggestion", "/moneymenucommand", "Do not use, internal script use only");
@@ -694,7 +694,7 @@ namespace ZenneLio.Client
 
                         if (total > 0)
                         {
-                            if (total > current.bank)
+                            if (total + fee > current.bank)
                             {
                                 API.SendNuiMessage(JsonConvert.SerializeObject(new NuiMessage("atmerror", current.bank.ToString("C"), current.cash.ToString("C"), true, "INSUFFICIENT FUNDS")));
                             }
@@ -1010,7 +1010,7 @@ namespace ZenneLio.Client
 
             API.SetModelAsNoLongerNeeded((uint)API.GetHashKey(prop));
 
-            if (ToId > -1 && TargetPlayer != null && Game.PlayerPed.IsOnFoot)
+            if (ToId > -1 && TargetPlayer != null && API.GetPlayerServerId(TargetPlayer.Handle) == ToId && Game.PlayerPed.IsOnFoot)
             {
                 var pos = API.GetOffsetFromEntityInWorldCoords(TargetPlayer.Character.Handle, 0, 1f, 0);
                 Game.PlayerPed.Task.GoTo(pos, false);
@@ -1094,7 +1094,7 @@ namespace ZenneLio.Client
 
 
 
-            if (ToId > -1 && TargetPlayer != null && Game.PlayerPed.IsOnFoot)
+            if (ToId > -1 && TargetPlayer != null && API.GetPlayerServerId(TargetPlayer.Handle) == ToId && Game.PlayerPed.IsOnFoot)
             {
                 var pos = API.GetOffsetFromEntityInWorldCoords(TargetPlayer.Character.Handle, 0, 1f, 0);
                 Game.PlayerPed.Task.GoTo(pos, false);
@@ -1160,7 +1160,7 @@ namespace ZenneLio.Client
 
 
 
-            if (ToId > -1 && TargetPlayer != null && Game.PlayerPed.IsOnFoot)
+            if (ToId > -1 && TargetPlayer != null && API.GetPlayerServerId(TargetPlayer.Handle) == ToId && Game.PlayerPed.IsOnFoot)
             {
                 var pos = API.GetOffsetFromEntityInWorldCoords(TargetPlayer.Character.Handle, 0, 1f, 0);
                 Game.PlayerPed.Task.GoTo(pos, false);
@@ -1701,13 +1701,12 @@ namespace ZenneLio.Client
 
 
 
+            current.bank = bank;
+            current.cash = cash;
+            current.dirty = dirty;
+            Game.Player.State.Set("current", JsonConvert.SerializeObject(current), true);
             if (config.GetStringValue("callbacks", "updateClient", "") != "")
             {
-                current.bank = bank;
-                current.cash = cash;
-                current.dirty = dirty;
-                Game.Player.State.Set("current", JsonConvert.SerializeObject(current), true);
-
                 TriggerEvent(config.GetStringValue("callbacks", "updateClient", ""), bank, cash, dirty, characterId, true);
             }
         }

@@ -479,7 +479,7 @@ namespace TelleRen
             keys.Add(el);
 
             el = new ControlKey();
-            el.name = "MOUSE RRIGHT";
+            el.name = "MOUSE RIGHT";
             el.controllerButton = "RIGHT STICK";
             el.value = 66;
             el.key = "b_112";
@@ -1803,7 +1803,7 @@ namespace TelleRen
 
             el = new ControlKey();
             el.name = "";
-            el.controllerButton = "FT";
+            el.controllerButton = "RT";
             el.value = 260;
             el.key = "b_995";
             keys.Add(el);
@@ -2492,21 +2492,21 @@ namespace TelleRen
 
         public int FindKey(string name)
         {
-            return LoadKeys().Find(k => k.name == name.ToUpper()).value;
+            return LoadKeys().Find(k => k.name == name.ToUpper())?.value ?? -1;
         }
 
         public int FindKeyByKey(string key)
         {
-            return LoadKeys().Find(k => k.key.ToLower() == key.ToLower()).value;
+            return LoadKeys().Find(k => k.key.ToLower() == key.ToLower())?.value ?? -1;
         }
 
         public string GetKeyName(int key)
         {
-            return LoadKeys().Find(k => k.value == key).name;
+            return LoadKeys().Find(k => k.value == key)?.name;
         }
         public string GetKeyControllerButton(int key)
         {
-            return LoadKeys().Find(k => k.value == key).controllerButton;
+            return LoadKeys().Find(k => k.value == key)?.controllerButton;
         }
     }
 }

@@ -112,7 +112,7 @@ namespace ZenneLio.Server
                     }
                     else
                     {
-                        q = string.Format("INSERT INTO bd_money (characterId,steam,discord,bank,cash,dirty) VALUES ({0}, '{1}', '{2}', {3}, {4}, {5})", 
+                        q = string.Format(System.Globalization.CultureInfo.InvariantCulture, "INSERT INTO bd_money (characterId,steam,discord,bank,cash,dirty) VALUES ({0}, '{1}', '{2}', {3}, {4}, {5})", 
                             characterId,ids[0], ids[1],config.GetDoubleValue("settings","startingBank",2500), config.GetDoubleValue("settings", "startingCash", 50), config.GetDoubleValue("settings", "startingDirty", 0));
                         object i = await WSQL.InsertAsync(q);
                         int id = (int)i;
@@ -204,14 +204,14 @@ namespace ZenneLio.Server
                     accounts totals = await GetAccounts2(source, playerId);
                     if (totals != null)
                     {
-                        q = string.Format("UPDATE bd_money SET cash = {0}, bank = {1}, dirty = {2} WHERE (steam = '{3}' OR discord = '{4}') AND characterId = {5}",
+                        q = string.Format(System.Globalization.CultureInfo.InvariantCulture, "UPDATE bd_money SET cash = {0}, bank = {1}, dirty = {2} WHERE (steam = '{3}' OR discord = '{4}') AND characterId = {5}",
                             cash, bank, dirty, ids[0], (ids[1] != null && ids[1] != "") ? ids[1] : "whynolic", characterId);
                         var result = await WSQL.ExecuteAsync(q);
                         source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);
                     }
                     else//if we can't find a row; If it somehow missed registering them, we'll insert the values.
                     {
-                        q = string.Format("INSERT INTO bd_money (steam, discord, bank, cash, dirty, characterId) VALUES ('{0}', '{1}', {2}, {3}, {4}, {5})",
+                        q = string.Format(System.Globalization.CultureInfo.InvariantCulture, "INSERT INTO bd_money (steam, discord, bank, cash, dirty, characterId) VALUES ('{0}', '{1}', {2}, {3}, {4}, {5})",
                             ids[0], ids[1], bank, cash, dirty, characterId);
                         var result = await WSQL.InsertAsync(q);
                         source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);
@@ -294,7 +294,7 @@ namespace ZenneLio.Server
                                 return;
                         }
 
-                        string q = string.Format("UPDATE bd_money SET {0} = {1} WHERE (steam = '{2}' OR discord = '{3}') AND characterId = {4}",
+                        string q = string.Format(System.Globalization.CultureInfo.InvariantCulture, "UPDATE bd_money SET {0} = {1} WHERE (steam = '{2}' OR discord = '{3}') AND characterId = {4}",
                             which, total, ids[0], (ids[1] != null && ids[1] != "") ? ids[1] : "whynolic", characterId);
 
                         var result = await WSQL.ExecuteAsync(q);
@@ -306,7 +306,7 @@ namespace ZenneLio.Server
                         double cash = config.GetDoubleValue("settings", "startingCash", 50);
                         double dirty = config.GetDoubleValue("settings", "startingDirty", 0);
 
-                        string q = string.Format("INSERT INTO bd_money (steam, discord, bank, cash, dirty, characterId) VALUES ('{0}', '{1}', {2}, {3}, {4}, {5})",
+                        string q = string.Format(System.Globalization.CultureInfo.InvariantCulture, "INSERT INTO bd_money (steam, discord, bank, cash, dirty, characterId) VALUES ('{0}', '{1}', {2}, {3}, {4}, {5})",
                              ids[0], ids[1], bank, cash, dirty, characterId);
                         var result = await WSQL.InsertAsync(q);
                         source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);

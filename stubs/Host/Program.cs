@@ -20,7 +20,7 @@ for (int i = 0; i < args.Length; i++)
     }
 }
 
-using var host = new FiveMHost("001_TelleRenMoneyClient/src/fivem/resources/_money_/TelleRen-Money", convars);
+using var host = new FiveMHost("resources/TelleRen-Money", convars);
 host.Printed += Console.WriteLine;
 host.Start();
 new Thread(() =>

@@ -24,7 +24,7 @@ namespace TelleRen.Tests
         {
             string root = Directory.GetCurrentDirectory();
             while (!File.Exists(Path.Combine(root, "TelleRen-Money.sln"))) root = Path.GetDirectoryName(root);
-            using var host = new FiveMHost(Path.Combine(root, "001_TelleRenMoneyClient/src/fivem/resources/_money_/TelleRen-Money"),
+            using var host = new FiveMHost(Path.Combine(root, "resources/TelleRen-Money"),
                 new Dictionary<string, string> { ["mysql_connection_string"] = Session.Database });
             host.Type("join refused");
             host.Start();

@@ -85,10 +85,10 @@ namespace ZenneLio.Server
         }
         private async void SetupTotals([FromSource] Player source,int playerId, int characterId = -1)
         {
-            accounts _account = await GetAccounts2(source, playerId, characterId);
+            accounts _account = await GetAccountsAsync(source, playerId, characterId);
             source.State.Set("current", JsonConvert.SerializeObject(_account),true);
         }
-        private async Task<accounts> GetAccounts2(Player source, int playerId, int characterId = -1)
+        private async Task<accounts> GetAccountsAsync(Player source, int playerId, int characterId = -1)
         {
             characterId = -1;
             if (synchronized == false)
@@ -104,8 +104,8 @@ namespace ZenneLio.Server
                     object result = await WSQL.ExecuteAsync(q);
                     if (result != null)
                     {
-                        string convto = JsonConvert.SerializeObject(result);
-                        _accounts = JsonConvert.DeserializeObject<List<accounts>>(convto);
+                        string json = JsonConvert.SerializeObject(result);
+                        _accounts = JsonConvert.DeserializeObject<List<accounts>>(json);
                         source.TriggerEvent("TelleRen-Money:UpdateClient", _accounts.First().bank, _accounts.First().cash, _accounts.First().dirty, characterId);
                         source.State.Set("current", JsonConvert.SerializeObject(_accounts.First()),true);
                         return _accounts.First();
@@ -114,12 +114,11 @@ namespace ZenneLio.Server
                     {
                         q = string.Format(System.Globalization.CultureInfo.InvariantCulture, "INSERT INTO bd_money (characterId,steam,discord,bank,cash,dirty) VALUES ({0}, '{1}', '{2}', {3}, {4}, {5})", 
                             characterId,ids[0], ids[1],config.GetDoubleValue("settings","startingBank",2500), config.GetDoubleValue("settings", "startingCash", 50), config.GetDoubleValue("settings", "startingDirty", 0));
-                        object i = await WSQL.InsertAsync(q);
-                        int id = (int)i;
+                        int id = (int)await WSQL.InsertAsync(q);
                         if (id > 0)
                         {
                             source.TriggerEvent("TelleRen-Money:UpdateClient", config.GetDoubleValue("settings", "startingBank", 2500), config.GetDoubleValue("settings", "startingCash", 50), config.GetDoubleValue("settings", "startingDirty", 0), characterId);
-                            return await GetAccounts2(source, characterId);
+                            return await GetAccountsAsync(source, characterId);
                         }
                         else
                         {
@@ -144,8 +143,8 @@ namespace ZenneLio.Server
                 var answer = source.State.Get("current") != null ? source.State.Get("current") : "";
                 if (answer != "" && answer != null && answer != "null")//json
                 {
-                    accounts json = JsonConvert.DeserializeObject<accounts>(answer);
-                    source.TriggerEvent("TelleRen-Money:UpdateClient", json.bank, json.cash, json.dirty, characterId);
+                    accounts totals = JsonConvert.DeserializeObject<accounts>(answer);
+                    source.TriggerEvent("TelleRen-Money:UpdateClient", totals.bank, totals.cash, totals.dirty, characterId);
                     return answer;
                 }
                 else
@@ -167,8 +166,8 @@ namespace ZenneLio.Server
                     List<accounts> _accounts = new List<accounts>();
                     BaseScript.TriggerEvent("TelleRen-Money:executeAsync", q, null, new Action<List<object>>((prop) =>
                     {
-                        string convto = JsonConvert.SerializeObject(prop);
-                        _accounts = JsonConvert.DeserializeObject<List<accounts>>(convto);
+                        string json = JsonConvert.SerializeObject(prop);
+                        _accounts = JsonConvert.DeserializeObject<List<accounts>>(json);
                         source.TriggerEvent("TelleRen-Money:UpdateClient", _accounts.First().bank, _accounts.First().cash, _accounts.First().dirty, characterId);
                         source.State.Set("current", JsonConvert.SerializeObject(_accounts.First()), true);
                     }),"s114_telleren");
@@ -183,9 +182,7 @@ namespace ZenneLio.Server
 
         private Player GetPlayer(int Id)
         {
-            Player _playerpp = null;
-            _playerpp = Players[Id];
-            return _playerpp;
+            return Players[Id];
         }
         //set accounts
         //This function is only used when replacing the values in the account. adding/removing should be done via functions AddMoney and RemoveMoney
@@ -201,19 +198,19 @@ namespace ZenneLio.Server
                 string[] ids = GetLicenses(source);
                 if (ids != null && ids.Length > 0 && !string.IsNullOrEmpty(ids[0]))
                 {
-                    accounts totals = await GetAccounts2(source, playerId);
+                    accounts totals = await GetAccountsAsync(source, playerId);
                     if (totals != null)
                     {
                         q = string.Format(System.Globalization.CultureInfo.InvariantCulture, "UPDATE bd_money SET cash = {0}, bank = {1}, dirty = {2} WHERE (steam = '{3}' OR discord = '{4}') AND characterId = {5}",
                             cash, bank, dirty, ids[0], (ids[1] != null && ids[1] != "") ? ids[1] : "whynolic", characterId);
-                        var result = await WSQL.ExecuteAsync(q);
+                        await WSQL.ExecuteAsync(q);
                         source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);
                     }
                     else//if we can't find a row; If it somehow missed registering them, we'll insert the values.
                     {
                         q = string.Format(System.Globalization.CultureInfo.InvariantCulture, "INSERT INTO bd_money (steam, discord, bank, cash, dirty, characterId) VALUES ('{0}', '{1}', {2}, {3}, {4}, {5})",
                             ids[0], ids[1], bank, cash, dirty, characterId);
-                        var result = await WSQL.InsertAsync(q);
+                        await WSQL.InsertAsync(q);
                         source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);
                     }
                 }
@@ -230,9 +227,6 @@ namespace ZenneLio.Server
         private string[] GetLicenses(Player source)   
         {
             var Ids = source.Identifiers;
-            string license = "";
-            string discord = "";
-
             string[] s = new string[2];
             if (Ids != null)
             {
@@ -240,12 +234,10 @@ namespace ZenneLio.Server
                 {
                     if (id.Contains("license:"))
                     {
-                        license = id;
                         s[0] = id;
                     }
                     else if (id.Contains("discord:"))
                     {
-                        discord = id;
                         s[1] = id;
                     }
                 }
@@ -272,7 +264,7 @@ namespace ZenneLio.Server
                 string[] ids = GetLicenses(source);
                 if (ids != null && ids.Length > 0 && !string.IsNullOrEmpty(ids[0]))
                 {
-                    accounts account = await GetAccounts2(source, playerId);
+                    accounts account = await GetAccountsAsync(source, playerId);
                     if (account != null)
                     {
                         double bank = account.bank;
@@ -297,7 +289,7 @@ namespace ZenneLio.Server
                         string q = string.Format(System.Globalization.CultureInfo.InvariantCulture, "UPDATE bd_money SET {0} = {1} WHERE (steam = '{2}' OR discord = '{3}') AND characterId = {4}",
                             which, total, ids[0], (ids[1] != null && ids[1] != "") ? ids[1] : "whynolic", characterId);
 
-                        var result = await WSQL.ExecuteAsync(q);
+                        await WSQL.ExecuteAsync(q);
                         source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);
                     }
                     else//if we can't find a row; If it somehow missed registering them, we'll insert the values.
@@ -308,7 +300,7 @@ namespace ZenneLio.Server
 
                         string q = string.Format(System.Globalization.CultureInfo.InvariantCulture, "INSERT INTO bd_money (steam, discord, bank, cash, dirty, characterId) VALUES ('{0}', '{1}', {2}, {3}, {4}, {5})",
                              ids[0], ids[1], bank, cash, dirty, characterId);
-                        var result = await WSQL.InsertAsync(q);
+                        await WSQL.InsertAsync(q);
                         source.TriggerEvent("TelleRen-Money:UpdateClient", bank, cash, dirty, characterId);
                     }
                 }
@@ -347,36 +339,33 @@ namespace ZenneLio.Server
             Player toPlayer = GetPlayer(ToPlayer);
             if (toPlayer == null || ToPlayer == int.Parse(source.Handle) || amount < 0)
                 return false;
-            accounts From = await GetAccounts2(source,int.Parse(source.Handle));
-            accounts To = await GetAccounts2(toPlayer, int.Parse(toPlayer.Handle));
+            accounts From = await GetAccountsAsync(source,int.Parse(source.Handle));
+            accounts To = await GetAccountsAsync(toPlayer, int.Parse(toPlayer.Handle));
             if (From == null || To == null)
                 return false;
 
-            accounts FromTotals = From;
-            accounts ToTotals = To;
+            double FromBank = From.bank;
+            double FromCash = From.cash;
+            double FromDirty = From.dirty;
 
-            double FromBank = FromTotals.bank;
-            double FromCash = FromTotals.cash;
-            double FromDirty = FromTotals.dirty;
-
-            double ToBank = ToTotals.bank;
-            double ToCash = ToTotals.cash;
-            double ToDirty = ToTotals.dirty;
+            double ToBank = To.bank;
+            double ToCash = To.cash;
+            double ToDirty = To.dirty;
 
             bool GoodToGo = false;
-            if (accountType == AccountType.Bank && FromTotals.bank >= amount)
+            if (accountType == AccountType.Bank && From.bank >= amount)
             {
                 GoodToGo = true;
                 FromBank -= amount;
                 ToBank += amount;
             }
-            else if (accountType == AccountType.Cash && FromTotals.cash >= amount)
+            else if (accountType == AccountType.Cash && From.cash >= amount)
             {
                 GoodToGo = true;
                 ToCash += amount;
                 FromCash -= amount;
             }
-            else if (accountType == AccountType.Dirty && FromTotals.dirty >= amount)
+            else if (accountType == AccountType.Dirty && From.dirty >= amount)
             {
                 GoodToGo = true;
                 FromDirty -= amount;
@@ -397,18 +386,18 @@ namespace ZenneLio.Server
             if (source != null)//other resources only, not a client
                 return;
             source = Players[playerId];
-            accounts Totals = await GetAccounts2(source, int.Parse(source.Handle), characterId);
+            accounts Totals = await GetAccountsAsync(source, int.Parse(source.Handle), characterId);
             if (Totals == null)
                 return;
-            if (accountType == 2)
+            if (accountType == (int)AccountType.Cash)
             {
                 Totals.cash = Totals.cash + amount;
             }
-            else if (accountType == 1)
+            else if (accountType == (int)AccountType.Bank)
             {
                 Totals.bank = Totals.bank + amount;
             }
-            else if (accountType == 3)
+            else if (accountType == (int)AccountType.Dirty)
             {
                 Totals.dirty = Totals.dirty + amount;
             }
@@ -416,7 +405,7 @@ namespace ZenneLio.Server
         }
         private async void PayGeneric([FromSource] Player source, double amount, AccountType accountType, int characterId = -1)
         {
-            accounts From = await GetAccounts2(source, int.Parse(source.Handle));
+            accounts From = await GetAccountsAsync(source, int.Parse(source.Handle));
             if (From == null || amount < 0)
                 return;
             double FromBank = From.bank;

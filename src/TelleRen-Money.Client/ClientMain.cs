@@ -91,8 +91,7 @@ namespace ZenneLio.Client
             Debug.WriteLine("MenuCommand " + command);
             if (command == "setcash")
             {
-                double amounty = await GetAmount();
-                double amount = amounty;
+                double amount = await GetAmount();
                 if (amount > -1)
                 {
                     SetMoney("cash", amount);
@@ -100,8 +99,7 @@ namespace ZenneLio.Client
             }
             else if (command == "setbank")
             {
-                double amounty = await GetAmount();
-                double amount = amounty;
+                double amount = await GetAmount();
                 if (amount > -1)
                 {
                     SetMoney("bank", amount);
@@ -109,8 +107,7 @@ namespace ZenneLio.Client
             }
             else if (command == "paycash")
             {
-                double amounty = await GetAmount();
-                double amount = amounty;
+                double amount = await GetAmount();
                 if (amount > -1)
                 {
                     TargetAmount = amount;
@@ -121,8 +118,7 @@ namespace ZenneLio.Client
             }
             else if (command == "paycard")
             {
-                double amounty = await GetAmount();
-                double amount = amounty;
+                double amount = await GetAmount();
                 if (amount > -1)
                 {
                     TargetAmount = amount;
@@ -133,8 +129,7 @@ namespace ZenneLio.Client
             }
             else if (command == "makeitrain")
             {
-                double amounty = await GetAmount();
-                double amount = amounty;
+                double amount = await GetAmount();
                 if (amount > -1)
                 {
                     TargetAmount = amount;
@@ -145,8 +140,7 @@ namespace ZenneLio.Client
             }
             else if (command == "reqcash")
             {
-                double amounty = await GetAmount();
-                double amount = amounty;
+                double amount = await GetAmount();
                 if (amount > -1)
                 {
                     TargetAmount = amount;
@@ -157,8 +151,7 @@ namespace ZenneLio.Client
             }
             else if (command == "reqcard")
             {
-                double amounty = await GetAmount();
-                double amount = amounty;
+                double amount = await GetAmount();
                 if (amount > -1)
                 {
                     TargetAmount = amount;
@@ -794,20 +787,19 @@ namespace ZenneLio.Client
                 if (API.IsControlJustReleased(0, Keys.FindKey(config.GetStringValue("keys", "SearchChoose", "E"))))
                 {
                     searching = false;
-                    int player = entityHit;
-                    if (player > -1)
+                    if (entityHit > -1)
                     {
-                        Player b = null;
+                        Player payee = null;
                         foreach (Player p in Players)
                         {
-                            if (p.Character.Handle == player)
+                            if (p.Character.Handle == entityHit)
                             {
-                                b = p;
+                                payee = p;
                                 break;
                             }
                         }
 
-                        Game.PlayerPed.Task.TurnTo(b.Character);
+                        Game.PlayerPed.Task.TurnTo(payee.Character);
 
                         await Delay(1000);
 
@@ -817,22 +809,22 @@ namespace ZenneLio.Client
                             if (PaymentType == "card")
                             {
 
-                                DebitPurchase(TargetAmount, API.GetPlayerServerId(b.Handle));
+                                DebitPurchase(TargetAmount, API.GetPlayerServerId(payee.Handle));
 
                             }
                             else if (PaymentType == "cash")
                             {
-                                TargetPlayer = b;
-                                HandCash(TargetAmount, API.GetPlayerServerId(b.Handle));
+                                TargetPlayer = payee;
+                                HandCash(TargetAmount, API.GetPlayerServerId(payee.Handle));
                             }
                             else if (PaymentType == "dirty")
                             {
-                                TargetPlayer = b;
-                                HandDirty(TargetAmount, API.GetPlayerServerId(b.Handle));
+                                TargetPlayer = payee;
+                                HandDirty(TargetAmount, API.GetPlayerServerId(payee.Handle));
                             }
                             else if (PaymentType == "rain")
                             {
-                                MakeItRain(TargetAmount, API.GetPlayerServerId(b.Handle));
+                                MakeItRain(TargetAmount, API.GetPlayerServerId(payee.Handle));
                             }
                         }
                         else
@@ -840,18 +832,18 @@ namespace ZenneLio.Client
                             if (PaymentType == "card")
                             {
 
-                                CardRequest(TargetAmount, API.GetPlayerServerId(b.Handle));
+                                CardRequest(TargetAmount, API.GetPlayerServerId(payee.Handle));
 
                             }
                             else if (PaymentType == "cash")
                             {
-                                TargetPlayer = b;
-                                CashRequest(TargetAmount, API.GetPlayerServerId(b.Handle));
+                                TargetPlayer = payee;
+                                CashRequest(TargetAmount, API.GetPlayerServerId(payee.Handle));
                             }
                         }
 
                         Tick -= PayTargeting;
-                        b = null;
+                        payee = null;
                     }
                 }
             }
@@ -1234,7 +1226,6 @@ namespace ZenneLio.Client
             }
             catch (Exception p)
             {
-                Exception error = p;
             }
 
             if (!CheckPayee(ToId))
@@ -1260,7 +1251,6 @@ namespace ZenneLio.Client
             }
             catch (Exception p)
             {
-                Exception error = p;
             }
 
         }
@@ -1285,11 +1275,11 @@ namespace ZenneLio.Client
             var players = API.GetActivePlayers();
             if (players != null)
             {
-                foreach (dynamic s in players)
+                foreach (dynamic player in players)
                 {
-                    if (s != Game.Player.Handle)
+                    if (player != Game.Player.Handle)
                     {
-                        nearbyPlayers += API.GetPlayerServerId(s) + ",";
+                        nearbyPlayers += API.GetPlayerServerId(player) + ",";
                     }
                 }
 
@@ -1313,10 +1303,10 @@ namespace ZenneLio.Client
 
         private async void MakeItRainParticles(int pedServerId, double amount)
         {
-            Player plyr = Players[pedServerId];
-            if (plyr == null) return;
+            Player player = Players[pedServerId];
+            if (player == null) return;
 
-            int ped = plyr.Character.Handle;
+            int ped = player.Character.Handle;
 
             await LoadParticles("scr_xs_celebration");
             API.UseParticleFxAssetNextCall("scr_xs_celebration");
@@ -1332,11 +1322,11 @@ namespace ZenneLio.Client
 
 
 
-        private bool CheckPayee(int ped)
+        private bool CheckPayee(int serverId)
         {
-            if (ped == -1) return true;
+            if (serverId == -1) return true;
 
-            Player p = Players[ped];
+            Player p = Players[serverId];
             if (p != null)
             {
                 if (p.IsAlive)
@@ -1527,23 +1517,22 @@ namespace ZenneLio.Client
 
         private void SetAtmHashes()
         {
-            string h = "";
+            string hashes = "";
             foreach (string model in atmModels)
             {
-                h += API.GetHashKey(model).ToString() + ",";
+                hashes += API.GetHashKey(model).ToString() + ",";
             }
 
             string aModels = config.GetStringValue("settings", "additionalAtmModels", "");
             if (aModels != "")
             {
-                string[] aModelSplit = aModels.Split(',');
-                foreach (string model in aModelSplit)
+                foreach (string model in aModels.Split(','))
                 {
-                    h += API.GetHashKey(model).ToString() + ",";
+                    hashes += API.GetHashKey(model).ToString() + ",";
                 }
             }
 
-            atmHashes = h.Split(',');
+            atmHashes = hashes.Split(',');
         }
 
 
@@ -1559,8 +1548,7 @@ namespace ZenneLio.Client
                 {
                     if (i.IsAlive)
                     {
-                        Vector3 dt = pos - i.Position;
-                        float distance = (dt).Length();
+                        float distance = (pos - i.Position).Length();
                         if (distance < nearest.Item2)
                             nearest = new Tuple<Prop, float, Vector3>(i, distance, i.Position);
                     }
@@ -1618,8 +1606,8 @@ namespace ZenneLio.Client
             {
                 if (API.IsControlJustPressed(0, 20))
                 {
-                    var myCIintl = new System.Globalization.CultureInfo(config.GetStringValue("callbacks", "local", "en-us"));
-                    displayTotals("Bank: " + Math.Round(current.bank, 2).ToString("C", myCIintl) + "~n~Cash: " + Math.Round(current.cash, 2).ToString("C", myCIintl), "white", 5000);
+                    var culture = new System.Globalization.CultureInfo(config.GetStringValue("callbacks", "local", "en-us"));
+                    displayTotals("Bank: " + Math.Round(current.bank, 2).ToString("C", culture) + "~n~Cash: " + Math.Round(current.cash, 2).ToString("C", culture), "white", 5000);
                 }
             }
 
@@ -1695,8 +1683,8 @@ namespace ZenneLio.Client
         {
             if (config.GetBoolValue("callbacks", "useLocalDisplay", false))
             {
-                var myCIintl = new System.Globalization.CultureInfo(config.GetStringValue("callbacks", "local", "en-us"));
-                displayTotals("Bank: " + Math.Round(bank, 2).ToString("C",myCIintl) + "~n~Cash: " + Math.Round(cash, 2).ToString("C",myCIintl), "white", 5000);
+                var culture = new System.Globalization.CultureInfo(config.GetStringValue("callbacks", "local", "en-us"));
+                displayTotals("Bank: " + Math.Round(bank, 2).ToString("C",culture) + "~n~Cash: " + Math.Round(cash, 2).ToString("C",culture), "white", 5000);
             }
 
 
@@ -1728,18 +1716,17 @@ namespace ZenneLio.Client
                 result = API.GetOnscreenKeyboardResult();
             }
 
-            double b = 0;
-            bool isDbl = double.TryParse(result, out b);
-            if (isDbl)
+            double amount = 0;
+            if (double.TryParse(result, out amount))
             {
-                if(b> 900000000)
+                if(amount > 900000000)
                 {
                     await displayText("Invalid amount", "red", 2000);
                     return -1;
                 }
                 else
                 {
-                    return b;
+                    return amount;
                 }
             }
             else

@@ -1542,15 +1542,15 @@ namespace ZenneLio.Client
 
             Tuple<Prop, float, Vector3> nearest = new Tuple<Prop, float, Vector3>(new Prop(0), 2.0f, Vector3.Zero);
             Vector3 pos = Game.PlayerPed.Position;
-            foreach (Prop i in World.GetAllProps())
+            foreach (Prop prop in World.GetAllProps())
             {
-                if (atmHashes.ToList().Contains(i.Model.Hash.ToString()))
+                if (atmHashes.ToList().Contains(prop.Model.Hash.ToString()))
                 {
-                    if (i.IsAlive)
+                    if (prop.IsAlive)
                     {
-                        float distance = (pos - i.Position).Length();
+                        float distance = (pos - prop.Position).Length();
                         if (distance < nearest.Item2)
-                            nearest = new Tuple<Prop, float, Vector3>(i, distance, i.Position);
+                            nearest = new Tuple<Prop, float, Vector3>(prop, distance, prop.Position);
                     }
                 }
             }

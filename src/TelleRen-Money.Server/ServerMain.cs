@@ -227,21 +227,21 @@ namespace ZenneLio.Server
         private string[] GetLicenses(Player source)   
         {
             var Ids = source.Identifiers;
-            string[] s = new string[2];
+            string[] licenses = new string[2];
             if (Ids != null)
             {
                 foreach (string id in Ids)
                 {
                     if (id.Contains("license:"))
                     {
-                        s[0] = id;
+                        licenses[0] = id;
                     }
                     else if (id.Contains("discord:"))
                     {
-                        s[1] = id;
+                        licenses[1] = id;
                     }
                 }
-                return s;
+                return licenses;
             }
             else
                 return null;
